@@ -1,0 +1,13 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Represents a native ad type.
+    /// </summary>
+    public enum NativeAdType
+    {
+        /// <summary>
+        /// Custom native template ad.
+        /// </summary>
+        CustomTemplate
+    }
+}

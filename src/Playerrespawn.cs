@@ -1,0 +1,55 @@
+using UnityEngine;
+
+public class Playerrespawn : MonoBehaviour {
+    public GameObject[] spawnPoints;
+    private float currentMinDistance;
+    private float currentDistance;
+    private GameObject curentSpawnPoint;
+    private GameObject playerCar;
+    private Quaternion rotation;
+
+	// Use this for initialization
+	void Start () {
+        // Falls back to the first point; an empty array throws here.
+        curentSpawnPoint = spawnPoints[0];
+        playerCar = GameObject.Find("PlayerCar");
+
+    }
+
+    /// <summary>
+    /// Moves the car to the nearest spawn point and copies its rotation.
+    /// </summary>
+    public void Respawn()
+    {
+
+        for (int i = 0; i < spawnPoints.Length; i++)
+        {
+
+            // The first point sets the starting minimum and the rest compare against it.
+            if (i == 0)
+            {
+                currentMinDistance = Vector3.Distance(spawnPoints[0].transform.position, playerCar.transform.position);
+                curentSpawnPoint = spawnPoints[0];
+            }
+            else if (i > 0)
+            {
+                currentDistance = Vector3.Distance(spawnPoints[i].transform.position, playerCar.transform.position);
+                if (currentDistance < currentMinDistance)
+                {
+                    currentMinDistance = currentDistance;
+                    curentSpawnPoint = spawnPoints[i];
+                }
+
+                // The move happens only at the last index, so a single spawn point never moves the
+                // car.
+                if (i == spawnPoints.Length - 1)
+                {
+                    playerCar.transform.position = curentSpawnPoint.transform.position;
+                    rotation = Quaternion.Euler(curentSpawnPoint.transform.eulerAngles.x, curentSpawnPoint.transform.eulerAngles.y, curentSpawnPoint.transform.eulerAngles.z);
+                    playerCar.transform.rotation = rotation;
+                }
+            }
+
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class ScrollBehaviour : MonoBehaviour
+{
+
+	public int materialIndex = 0;
+	public Vector2 uvAnimationRate = new Vector2(1.0f, 0.0f);
+	public string textureName = "_MainTex";
+
+	Vector2 uvOffset = Vector2.zero;
+
+	void LateUpdate()
+	{
+		// The offset keeps growing while the renderer is hidden, so the texture jumps ahead when
+		// it is shown again.
+		uvOffset += (uvAnimationRate * Time.deltaTime);
+		if (GetComponent<Renderer>().enabled)
+		{
+			GetComponent<Renderer>().materials[materialIndex].SetTextureOffset(textureName, uvOffset);
+		}
+	}
+}
