@@ -46,6 +46,21 @@ namespace UnityEngine
 			return scenes.First(s => s.Value.Key == sceneName).Key;
 		}
 
+		/// <summary>
+		/// Runs a script's code as Unity does: an exception is logged and the frame goes on.
+		/// </summary>
+		public static void Guard(string where, Action code)
+		{
+			try
+			{
+				code();
+			}
+			catch (Exception e)
+			{
+				Console.WriteLine(e.GetType().Name + " in " + where + ": " + e.Message);
+			}
+		}
+
 		internal static void RequestLoad(int index) { pendingLoad = index; }
 
 		/// <summary>

@@ -71,6 +71,8 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
 
+		public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
+
 		/// <summary>
 		/// Only active objects are found.
 		/// </summary>
@@ -115,20 +117,13 @@ namespace UnityEngine
 		public static void print(object message) { Console.WriteLine(message); }
 
 		/// <summary>
-		/// Calls a message method, private ones too, if the script has it; like Unity, an exception
-		/// is logged and the frame goes on.
+		/// Calls a message method, private ones too, if the script has it.
 		/// </summary>
 		internal void Send(string methodName, params object[] args)
 		{
 			MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			try
-			{
-				method?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, args, null);
-			}
-			catch (Exception e)
-			{
-				Console.WriteLine(e.GetType().Name + " in " + GetType().Name + "." + methodName + ": " + e.Message);
-			}
+			if (method != null)
+				EngineHost.Guard(GetType().Name + "." + methodName, () => method.Invoke(this, BindingFlags.DoNotWrapExceptions, null, args, null));
 		}
 	}
 
