@@ -14,16 +14,12 @@ namespace GoogleMobileAds.Api
         }
     }
 
+    /// <summary>
+    /// An ad's size in pixels; the stand-in lays nothing out.
+    /// </summary>
     public class AdSize
     {
-        public int Width { get; }
-        public int Height { get; }
-
-        public AdSize(int width, int height)
-        {
-            Width = width;
-            Height = height;
-        }
+        public AdSize(int width, int height) { }
 
         public static readonly AdSize Banner = new AdSize(320, 50);
     }

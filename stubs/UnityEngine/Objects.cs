@@ -18,8 +18,6 @@ namespace UnityEngine
 				go.destroyed = true;
 				EngineHost.Objects.Remove(go);
 			}
-			else if (obj is Component c)
-				c.gameObject.components.Remove(c);
 		}
 
 		public override string ToString() { return name; }
@@ -41,8 +39,6 @@ namespace UnityEngine
 		{
 			this.name = name;
 			transform = (Transform)AddComponent(types.Contains(typeof(RectTransform)) ? typeof(RectTransform) : typeof(Transform));
-			foreach (Type type in types.Where(t => t != typeof(RectTransform)))
-				AddComponent(type);
 			EngineHost.Objects.Add(this);
 		}
 
