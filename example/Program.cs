@@ -61,8 +61,14 @@ public static class Program
 				Enter(rest.Split(' ', 2));
 				break;
 			case "speed" when int.TryParse(rest, out _):
-				GameObject.Find("KMH Label").GetComponent<Text>().text = rest;
-				EngineHost.Frame();
+				GameObject label = GameObject.Find("KMH Label");
+				if (label == null)
+					Console.WriteLine("no KMH Label shows");
+				else
+				{
+					label.GetComponent<Text>().text = rest;
+					EngineHost.Frame();
+				}
 				break;
 			case "show" when rest == string.Empty:
 				Console.WriteLine("scene " + Application.loadedLevel + " " + Application.loadedLevelName + "; timeScale " + Time.timeScale + "; volume " + AudioListener.volume);

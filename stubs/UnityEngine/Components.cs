@@ -22,17 +22,13 @@ namespace UnityEngine
 		public AudioClip clip;
 		public bool playOnAwake = true;
 
-		/// <summary>
-		/// A disabled source, one on an inactive object, or a muted listener plays nothing.
-		/// </summary>
-		public void Play()
-		{
-			if (clip != null && enabled && gameObject.activeInHierarchy && AudioListener.volume > 0)
-				Console.WriteLine("sound " + clip.name);
-		}
+		public void Play() { PlayOneShot(clip, 1f); }
 
 		public void PlayOneShot(AudioClip oneShot) { PlayOneShot(oneShot, 1f); }
 
+		/// <summary>
+		/// A disabled source, one on an inactive object, or a muted listener plays nothing.
+		/// </summary>
 		public void PlayOneShot(AudioClip oneShot, float volumeScale)
 		{
 			if (oneShot != null && enabled && gameObject.activeInHierarchy && AudioListener.volume > 0)
