@@ -16,9 +16,9 @@ public static class Scenes
 		EngineHost.Register(3, "AdScene", AdScene);
 	}
 
-	static GameObject Make(string name, GameObject parent = null, bool active = true)
+	static GameObject Make(string name, GameObject parent = null, bool active = true, params Type[] types)
 	{
-		var o = new GameObject(name);
+		var o = new GameObject(name, types);
 		o.transform.parent = parent?.transform;
 		o.SetActive(active);
 		return o;
@@ -26,10 +26,7 @@ public static class Scenes
 
 	static GameObject Panel(string name, GameObject parent = null, bool active = true)
 	{
-		var o = new GameObject(name, typeof(RectTransform));
-		o.transform.parent = parent?.transform;
-		o.SetActive(active);
-		return o;
+		return Make(name, parent, active, typeof(RectTransform));
 	}
 
 	static T Add<T>(string name, GameObject parent = null, bool active = true) where T : Component
