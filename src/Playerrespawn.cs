@@ -39,15 +39,14 @@ public class Playerrespawn : MonoBehaviour {
                     currentMinDistance = currentDistance;
                     curentSpawnPoint = spawnPoints[i];
                 }
+            }
 
-                // The move happens only at the last index, so a single spawn point never moves the
-                // car.
-                if (i == spawnPoints.Length - 1)
-                {
-                    playerCar.transform.position = curentSpawnPoint.transform.position;
-                    rotation = Quaternion.Euler(curentSpawnPoint.transform.eulerAngles.x, curentSpawnPoint.transform.eulerAngles.y, curentSpawnPoint.transform.eulerAngles.z);
-                    playerCar.transform.rotation = rotation;
-                }
+            // The move happens at the last index, which is index 0 when there is one spawn point.
+            if (i == spawnPoints.Length - 1)
+            {
+                playerCar.transform.position = curentSpawnPoint.transform.position;
+                rotation = Quaternion.Euler(curentSpawnPoint.transform.eulerAngles.x, curentSpawnPoint.transform.eulerAngles.y, curentSpawnPoint.transform.eulerAngles.z);
+                playerCar.transform.rotation = rotation;
             }
 
         }

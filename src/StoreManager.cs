@@ -70,13 +70,22 @@ public class StoreManager : MonoBehaviour {
 		}
 
 
-		if(ActiveItemIndicator.Length>0) ActiveItemIndicator[0].color=Color.yellow;
+		if(ActiveItemIndicator.Length>0) ActiveItemIndicator[currentItem].color=Color.yellow;
 		
 		totalEarnedCash.text=PlayerPrefs.GetInt("UserEarnedCash")+string.Empty;
 		totalItems=forSaleItems.Length;
 		forSaleItems[currentItem].SetActive(true);
-		buyButton.SetActive(false);
-		playButton.SetActive(true);
+		// currentItem may be an unsold car from the last visit, which shows its price and Buy.
+		if(PlayerPrefs.GetString("items_"+currentItem)!="Sold")
+		{PriceImage.GetComponent<CanvasGroup> ().alpha = 1;
+			price.text=itemsPrice[currentItem]+"$";
+			buyButton.SetActive(true);
+			playButton.SetActive(false);
+		}else
+		{
+			buyButton.SetActive(false);
+			playButton.SetActive(true);
+		}
 	}
 
 	void LateUpdate()
@@ -162,6 +171,7 @@ public class StoreManager : MonoBehaviour {
 		// Cash equal to the price is enough.
 		if (PlayerPrefs.GetInt ("UserEarnedCash") >= itemsPrice [currentItem]) {
 			price.text=string.Empty;
+			PriceImage.GetComponent<CanvasGroup> ().alpha = 0;
 			PlayerPrefs.SetInt ("UserEarnedCash", PlayerPrefs.GetInt ("UserEarnedCash") - itemsPrice [currentItem]);
 			PlayerPrefs.SetString ("items_" + currentItem, "Sold");
 			totalEarnedCash.text = PlayerPrefs.GetInt ("UserEarnedCash") + string.Empty;	

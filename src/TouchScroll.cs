@@ -24,9 +24,7 @@ public class TouchScroll : MonoBehaviour {
                 {
                     
                     if (GetComponent<RectTransform>().anchoredPosition.x > -600) {
-                        // The constant is added after the speed factor, so every move shifts the
-                        // panel 10 * speed to the right.
-                        transform.Translate(touchDeltaPosition.x + 10 * speed, 0, 0);
+                        transform.Translate(touchDeltaPosition.x * speed, 0, 0);
                     }
                 }
             }

@@ -10,7 +10,7 @@ public class TyreRotate : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// Turns a fixed 10 degrees each frame, so the spin speed depends on the frame rate.
-		transform.Rotate (10f, 0, 0);
+		// 300 degrees a second, which is 10 a frame at 30 frames a second, and none while paused.
+		transform.Rotate (300f * Time.deltaTime, 0, 0);
 	}
 }

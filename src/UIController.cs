@@ -297,8 +297,8 @@ public class UIController : MonoBehaviour {
 		Time.timeScale = 1;
 		AudioListener.volume = 1;
 	    // Every level reuses build index 2, and the scene reads StoreManager.LoadedLevel to choose
-	    // content. Level5 and unknown values load nothing, but time and volume are already
-	    // restored.
+	    // content. After Level5 it goes back to the main scene; unknown values load nothing, but time
+	    // and volume are already restored.
 	    switch (StoreManager.LoadedLevel) {
 		    case "Level1":
 			    StoreManager.LoadedLevel = "Level2";
@@ -321,6 +321,7 @@ public class UIController : MonoBehaviour {
 			    break;
 
 		    case "Level5":
+			    Application.LoadLevel(MainSceneName);
 			    break;
 	    }
 	}

@@ -31,6 +31,10 @@ public class GarageTests
 		Run("click PreviousButton");
 		Assert.Equal(string.Empty, Text("PriceText"));
 		Assert.True(Shows("PlayButton") && Shows("Car1") && !Shows("Car2"));
+
+		Run("click NextButton", "key escape", "click StoreButton");
+		Assert.Equal("15000$", Text("PriceText"));
+		Assert.True(Shows("BuyButton") && !Shows("PlayButton") && Shows("Car2"));
 	}
 
 	[Fact]
@@ -77,7 +81,7 @@ public class GarageTests
 		Start(1);
 		Run("click PlayButton", "drag -100");
 		var content = Get<RectTransform>("LevelContent");
-		Assert.Equal(-91, content.anchoredPosition.x);
+		Assert.Equal(-101, content.anchoredPosition.x);
 		Run("drag -1000");
 		Assert.Equal(-599, content.anchoredPosition.x);
 		Run("drag 2000");

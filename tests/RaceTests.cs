@@ -137,12 +137,12 @@ public class RaceTests
 	}
 
 	[Theory]
-	[InlineData("Level1", "Level2")]
-	[InlineData("Level5", "Level5")]
-	public void NextLevelLoadsTheFollowingLevelUpToTheFifth(string level, string next)
+	[InlineData("Level1", "Level2", "scene 2 Level")]
+	[InlineData("Level5", "Level5", "scene 0 MainMenu")]
+	public void NextLevelLoadsTheFollowingLevelUpToTheFifth(string level, string next, string scene)
 	{
 		Race(level, 1);
-		Assert.Equal(level != next, Run("click LoadNextLevelButton").Contains("scene 2 Level"));
+		Assert.Contains(scene, Run("click LoadNextLevelButton"));
 		Assert.Equal(next, StoreManager.LoadedLevel);
 		Assert.Equal(1, Time.timeScale);
 	}
@@ -201,6 +201,9 @@ public class RaceTests
 		Run("click Respawn");
 		Assert.Equal(new Vector3(-50, 0, 0), car.position);
 		Assert.Equal(0, car.eulerAngles.y);
+		Get<Playerrespawn>("Respawner").spawnPoints = new[] { Program.Find("SpawnPoint2") };
+		Run("click Respawn");
+		Assert.Equal(new Vector3(5, 0, 10), car.position);
 	}
 
 	[Fact]
@@ -215,6 +218,6 @@ public class RaceTests
 		Assert.Equal(90, Get<Transform>("Windmill").eulerAngles.y, 3);
 		Assert.Equal(1, Get<Renderer>("River").materials[0].GetTextureOffset("_MainTex").x, 3);
 		Run("speed 60", "wait 1");
-		Assert.Equal(300, Get<Transform>("Wheel_RL1F").eulerAngles.x);
+		Assert.Equal(300, Get<Transform>("Wheel_RL1F").eulerAngles.x, 3);
 	}
 }

@@ -81,9 +81,17 @@ namespace UnityEngine
 		/// <summary>
 		/// The scene's first active camera.
 		/// </summary>
-		public static Camera current
+		public static Camera main
 		{
 			get { return EngineHost.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled); }
+		}
+
+		/// <summary>
+		/// The camera that is rendering: none outside rendering, and this stand-in renders nothing.
+		/// </summary>
+		public static Camera current
+		{
+			get { return null; }
 		}
 	}
 }
