@@ -19,7 +19,7 @@ public class AdSceneScript : MonoBehaviour
 
     private void showad()
     {
-        AdsManager.Instance.ShowInterstitail();
+        AdsManager.Instance.ShowInterstitial();
     }
 
     private void LoadScene()

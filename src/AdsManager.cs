@@ -56,7 +56,7 @@ public class AdsManager
 	/// <summary>
 	/// Shows the interstitial only once it has loaded, then requests the next one.
 	/// </summary>
-	public void ShowInterstitail ()
+	public void ShowInterstitial ()
 	{
 		if (interstitial.IsLoaded ()) {
 			interstitial.ShowInterstitial ();
@@ -89,11 +89,11 @@ public class AdsManager
 
 	public void LevelFailAd ()
 	{
-		ShowInterstitail ();
+		ShowInterstitial ();
 	}
 
 	public void LevelCompleteAD ()
 	{
-		ShowInterstitail ();
+		ShowInterstitial ();
 	}
 }

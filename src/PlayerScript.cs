@@ -57,7 +57,7 @@ public class PlayerScript : MonoBehaviour {
                 // The finish image is shown 5 seconds after the lap before the last one ends.
                 if (playerLap == totalLaps - 1)
                 {
-                    Invoke("ActivateFinsihImage", 5f);
+                    Invoke("ActivateFinishImage", 5f);
                 }
                 // Increase lap and make checkpoint 0...
                 playerLap++;
@@ -115,7 +115,7 @@ public class PlayerScript : MonoBehaviour {
         }
     }
 
-    void ActivateFinsihImage()
+    void ActivateFinishImage()
     {
         raceManager.GetComponent<RaceManager>().finishImage.SetActive(true);
     }

@@ -4,14 +4,14 @@ public class Playerrespawn : MonoBehaviour {
     public GameObject[] spawnPoints;
     private float currentMinDistance;
     private float currentDistance;
-    private GameObject curentSpawnPoint;
+    private GameObject currentSpawnPoint;
     private GameObject playerCar;
     private Quaternion rotation;
 
 	// Use this for initialization
 	void Start () {
         // Falls back to the first point; an empty array throws here.
-        curentSpawnPoint = spawnPoints[0];
+        currentSpawnPoint = spawnPoints[0];
         playerCar = GameObject.Find("PlayerCar");
 
     }
@@ -29,7 +29,7 @@ public class Playerrespawn : MonoBehaviour {
             if (i == 0)
             {
                 currentMinDistance = Vector3.Distance(spawnPoints[0].transform.position, playerCar.transform.position);
-                curentSpawnPoint = spawnPoints[0];
+                currentSpawnPoint = spawnPoints[0];
             }
             else if (i > 0)
             {
@@ -37,15 +37,15 @@ public class Playerrespawn : MonoBehaviour {
                 if (currentDistance < currentMinDistance)
                 {
                     currentMinDistance = currentDistance;
-                    curentSpawnPoint = spawnPoints[i];
+                    currentSpawnPoint = spawnPoints[i];
                 }
             }
 
             // The move happens at the last index, which is index 0 when there is one spawn point.
             if (i == spawnPoints.Length - 1)
             {
-                playerCar.transform.position = curentSpawnPoint.transform.position;
-                rotation = Quaternion.Euler(curentSpawnPoint.transform.eulerAngles.x, curentSpawnPoint.transform.eulerAngles.y, curentSpawnPoint.transform.eulerAngles.z);
+                playerCar.transform.position = currentSpawnPoint.transform.position;
+                rotation = Quaternion.Euler(currentSpawnPoint.transform.eulerAngles.x, currentSpawnPoint.transform.eulerAngles.y, currentSpawnPoint.transform.eulerAngles.z);
                 playerCar.transform.rotation = rotation;
             }
 

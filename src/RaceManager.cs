@@ -9,7 +9,7 @@ public class RaceManager : MonoBehaviour
 {
 
 	public GameObject[] opponentVehicles;
-	GameObject playerVehcile;
+	GameObject playerVehicle;
 	public int totalCheckPoints;
 	public Text positionText;
 	public Text currentLapText;
@@ -45,7 +45,7 @@ public class RaceManager : MonoBehaviour
 		UiManager = GameObject.Find ("Manager");
 		totalOpponents = opponentVehicles.Length;
 		totalLapText.text = "/" + totalLaps;
-		playerVehcile = GameObject.Find ("PlayerCar");
+		playerVehicle = GameObject.Find ("PlayerCar");
 		if (StoreManager.LoadedLevel == "Level1" || StoreManager.LoadedLevel == "Level2") {
 
 			// Only Level1 and Level2 show the finish image, 30 seconds after the scene starts.
@@ -59,7 +59,7 @@ public class RaceManager : MonoBehaviour
 		for (int i = 0; i < opponentVehicles.Length; i++) {
 			// The player is ahead on a higher lap, or on the same lap with a higher checkpoint. An
 			// exact tie on both skips both branches and leaves flag and position as they were.
-			if ((playerVehcile.GetComponent<PlayerScript> ().playerCheckPoint > opponentVehicles [i].GetComponent<OpponentScript> ().opponentCheckPoint && playerVehcile.GetComponent<PlayerScript> ().playerLap == opponentVehicles [i].GetComponent<OpponentScript> ().opponentLap) || playerVehcile.GetComponent<PlayerScript> ().playerLap > opponentVehicles [i].GetComponent<OpponentScript> ().opponentLap) {
+			if ((playerVehicle.GetComponent<PlayerScript> ().playerCheckPoint > opponentVehicles [i].GetComponent<OpponentScript> ().opponentCheckPoint && playerVehicle.GetComponent<PlayerScript> ().playerLap == opponentVehicles [i].GetComponent<OpponentScript> ().opponentLap) || playerVehicle.GetComponent<PlayerScript> ().playerLap > opponentVehicles [i].GetComponent<OpponentScript> ().opponentLap) {
 				if (!opponentLogicBool [i]) {
 					// Position moves only when a flag flips, so a lasting lead or deficit is
 					// counted once rather than every frame. The clamps keep it between 1 and
@@ -71,7 +71,7 @@ public class RaceManager : MonoBehaviour
 					opponentLogicBool [i] = true;
 				}
 
-			} else if (playerVehcile.GetComponent<PlayerScript> ().playerCheckPoint != opponentVehicles [i].GetComponent<OpponentScript> ().opponentCheckPoint || playerVehcile.GetComponent<PlayerScript> ().playerLap != opponentVehicles [i].GetComponent<OpponentScript> ().opponentLap) {
+			} else if (playerVehicle.GetComponent<PlayerScript> ().playerCheckPoint != opponentVehicles [i].GetComponent<OpponentScript> ().opponentCheckPoint || playerVehicle.GetComponent<PlayerScript> ().playerLap != opponentVehicles [i].GetComponent<OpponentScript> ().opponentLap) {
 				if (opponentLogicBool [i]) {
 					if (position < totalOpponents + 1) {
 						position++;

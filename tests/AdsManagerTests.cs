@@ -14,7 +14,7 @@ public class AdsManagerTests
 		Assert.False(banner.Showing || native.Showing);
 
 		interstitial.DestroyInterstitial();
-		ads.ShowInterstitail();
+		ads.ShowInterstitial();
 		Assert.False(interstitial.Showing);
 
 		interstitial.LoadAd(null);
