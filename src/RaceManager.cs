@@ -20,7 +20,7 @@ public class RaceManager : MonoBehaviour
 	/// One flag per opponent, true while the player counts as ahead of it. The fixed size of four
 	/// means opponentVehicles may hold at most four cars, or LateUpdate indexes past the end.
 	/// </summary>
-	bool[] opponentLogicBool = new bool[4]{ true, true, true, true };
+	bool[] aheadOfOpponent = new bool[4]{ true, true, true, true };
 	/// <summary>
 	/// Starts at last place for four opponents. Every flag starts true, so the first time each
 	/// opponent pulls ahead the upper clamp holds this at 5 and only clears the flag.
@@ -60,7 +60,7 @@ public class RaceManager : MonoBehaviour
 			// The player is ahead on a higher lap, or on the same lap with a higher checkpoint. An
 			// exact tie on both skips both branches and leaves flag and position as they were.
 			if ((playerVehicle.GetComponent<PlayerScript> ().playerCheckPoint > opponentVehicles [i].GetComponent<OpponentScript> ().opponentCheckPoint && playerVehicle.GetComponent<PlayerScript> ().playerLap == opponentVehicles [i].GetComponent<OpponentScript> ().opponentLap) || playerVehicle.GetComponent<PlayerScript> ().playerLap > opponentVehicles [i].GetComponent<OpponentScript> ().opponentLap) {
-				if (!opponentLogicBool [i]) {
+				if (!aheadOfOpponent [i]) {
 					// Position moves only when a flag flips, so a lasting lead or deficit is
 					// counted once rather than every frame. The clamps keep it between 1 and
 					// opponents + 1.
@@ -68,15 +68,15 @@ public class RaceManager : MonoBehaviour
 						position--;
 						overtakes++;
 					}
-					opponentLogicBool [i] = true;
+					aheadOfOpponent [i] = true;
 				}
 
 			} else if (playerVehicle.GetComponent<PlayerScript> ().playerCheckPoint != opponentVehicles [i].GetComponent<OpponentScript> ().opponentCheckPoint || playerVehicle.GetComponent<PlayerScript> ().playerLap != opponentVehicles [i].GetComponent<OpponentScript> ().opponentLap) {
-				if (opponentLogicBool [i]) {
+				if (aheadOfOpponent [i]) {
 					if (position < totalOpponents + 1) {
 						position++;
 					}
-					opponentLogicBool [i] = false;
+					aheadOfOpponent [i] = false;
 				}
 			} 
 	

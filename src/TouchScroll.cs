@@ -5,8 +5,8 @@ using UnityEngine;
 /// </summary>
 public class TouchScroll : MonoBehaviour {
     public float speed = 1.0f;
-    Vector2 pos = new Vector2(-1, 0);
-    Vector2 pos2 = new Vector2(-599, 0);
+    Vector2 rightEndPosition = new Vector2(-1, 0);
+    Vector2 leftEndPosition = new Vector2(-599, 0);
 	// Use this for initialization
 	void Start () {
 	
@@ -34,12 +34,12 @@ public class TouchScroll : MonoBehaviour {
         // Values outside the range snap back to just inside it, so the drag check still passes on
         // the next touch.
         if (GetComponent<RectTransform> ().anchoredPosition.x > 0) {
-            GetComponent<RectTransform> ().anchoredPosition = pos;
+            GetComponent<RectTransform> ().anchoredPosition = rightEndPosition;
         }
 
         if (GetComponent<RectTransform>().anchoredPosition.x < -600)
         {
-            GetComponent<RectTransform>().anchoredPosition = pos2;
+            GetComponent<RectTransform>().anchoredPosition = leftEndPosition;
         }
     }
 }
