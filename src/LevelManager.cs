@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 using UnityEngine.UI;
 
 
@@ -28,8 +27,6 @@ public class LevelManager : MonoBehaviour
     public GameObject raceManager;
 
     public GameObject[] dinos;
-
-    static Dictionary<string, int> dc;
 
     /// <summary>
     /// Turns on the chosen car, sets up the level's dinos and goal text, and sets laps and reward.

@@ -42,7 +42,7 @@ public class PlayerScript : MonoBehaviour {
 
                 print(other.gameObject.name);
                 // Passing the start point makes the start collider a trigger again.
-                startcollider.gameObject.GetComponent<BoxCollider>().isTrigger = true;
+                startcollider.GetComponent<BoxCollider>().isTrigger = true;
                 startcollider.SetActive(true);
             }
                 if (other.gameObject.tag == "endingpoint")

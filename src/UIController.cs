@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -40,10 +39,6 @@ public class UIController : MonoBehaviour {
 
 
 
-	/// <summary>
-	/// Not used anywhere in this class.
-	/// </summary>
-	private static Dictionary<string, int> dn;
 	
 
 	void Start()

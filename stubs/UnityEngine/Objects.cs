@@ -30,7 +30,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public bool activeSelf { get; private set; } = true;
 		public Transform transform { get; private set; }
-		public GameObject gameObject { get { return this; } }
 
 		/// <summary>
 		/// Adds the object to the scene being built; RectTransform among the types gives it a UI transform.
