@@ -32,7 +32,7 @@ public class PlayerCarExtraEffects : MonoBehaviour {
 	private GameObject NosBoost;
 	private GameObject MainCamera;
     private AudioClip BoostSound;
-    private GameObject UIController;
+    private GameObject levelManager;
 	private float maxspeed;
 	private float enginetorque;
     public int pickup;
@@ -45,7 +45,7 @@ public class PlayerCarExtraEffects : MonoBehaviour {
 		maxspeed = gameObject.GetComponent<RCCCarControllerV2>().maxspeed;
 		enginetorque = gameObject.GetComponent<RCCCarControllerV2>().engineTorque;
 		Invoke ("GetMainCam", 10f);
-        UIController = GameObject.Find("LevelManager");
+        levelManager = GameObject.Find("LevelManager");
         NosBoost = GameObject.Find ("NosBoost");
 		NosBoost.SetActive (false);
 		PlayerCar = GameObject.Find ("PlayerCar");
@@ -146,7 +146,7 @@ public class PlayerCarExtraEffects : MonoBehaviour {
                 NosBoost.SetActive(true);
                 if (PlayerPrefs.GetString("SoundStatus") == string.Empty || PlayerPrefs.GetString("SoundStatus") == "ON")
                 {
-                    UIController.GetComponent<AudioSource>().enabled = true;
+                    levelManager.GetComponent<AudioSource>().enabled = true;
                 }
                 
                 gameObject.GetComponent<RCCCarControllerV2>().maxspeed = 300f;
@@ -159,8 +159,8 @@ public class PlayerCarExtraEffects : MonoBehaviour {
 				NosStat = false;
                 if (PlayerPrefs.GetString("SoundStatus") == string.Empty || PlayerPrefs.GetString("SoundStatus") == "ON")
                 {
-                    UIController.GetComponent<AudioSource>().Stop();
-                    UIController.GetComponent<AudioSource>().enabled = false;
+                    levelManager.GetComponent<AudioSource>().Stop();
+                    levelManager.GetComponent<AudioSource>().enabled = false;
                 }
 
                 
@@ -177,7 +177,7 @@ public class PlayerCarExtraEffects : MonoBehaviour {
 				NosBoost.SetActive (false);
                 if (PlayerPrefs.GetString("SoundStatus") == string.Empty || PlayerPrefs.GetString("SoundStatus") == "ON")
                 {
-                    UIController.GetComponent<AudioSource>().enabled = false;
+                    levelManager.GetComponent<AudioSource>().enabled = false;
                 }
                 gameObject.GetComponent<RCCCarControllerV2> ().engineTorque = enginetorque;
 
