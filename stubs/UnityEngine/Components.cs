@@ -85,13 +85,5 @@ namespace UnityEngine
 		{
 			get { return EngineHost.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled); }
 		}
-
-		/// <summary>
-		/// The camera that is rendering: none outside rendering, and this stand-in renders nothing.
-		/// </summary>
-		public static Camera current
-		{
-			get { return null; }
-		}
 	}
 }
